@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Moving_Pin : MonoBehaviour
+{
+    // Set when the lock was not picked in time.
+    public bool False_Lock;
+}
