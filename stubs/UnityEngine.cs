@@ -208,17 +208,13 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Due { owner = this, method = methodName, at = Engine.now + time }); }
 
-        public Coroutine StartCoroutine(IEnumerator routine)
+        public void StartCoroutine(IEnumerator routine)
         {
-            var due = new Engine.Due { owner = this, routine = routine, at = Engine.now };
-            Engine.Step(due);
-            return new Coroutine();
+            Engine.Step(new Engine.Due { owner = this, routine = routine, at = Engine.now });
         }
 
         public void StopCoroutine(IEnumerator routine) { Engine.routines.RemoveAll(d => d.routine == routine); }
     }
-
-    public class Coroutine { }
 
     public class WaitForSeconds
     {
