@@ -637,7 +637,7 @@ public class Game_Controller : MonoBehaviour {
 		if((int)TotalTime >= 0)
 		{
 			GameUI_Texts[3].text = ((int)TotalTime).ToString() + " Secs";
-			// Alarm_Chk is shared with the lock timer, so the alarm sound starts only once,
+			// Alarm_Chk is shared with the lock timer, so the alarm sound starts once a life,
 			// whichever timer drops under 20 first. Enemies get the Alert message only from this
 			// level timer.
 			if((int)TotalTime < 20 && Alarm_Chk == false)
@@ -792,7 +792,7 @@ public class Game_Controller : MonoBehaviour {
         Lvl_Completed.SetActive(true);
         Singleton<GameController>.Instance.UnlockNextStage();
 
-        if (LevelNo == 14)
+        if (LevelNo == 14 && PlayerPrefs.GetInt("Once",0)==0)
         {
 			                                                    // unlocking extra missions
             PlayerPrefs.SetString("unlockedMissions", "2_1");
@@ -969,6 +969,9 @@ public class Game_Controller : MonoBehaviour {
 		GameUI_Texts[3].GetComponent<Animator>().enabled = false;
 		GC_Anim.SetActive(false);
 		Time.timeScale = 1;
+		GO_Chk = false;
+		Time_Chk = false;
+		Alarm_Chk = false;
 		
 		// Continuing grants at least 100 seconds: 12 seconds left becomes 100, and 140 stays 140.
 		if(TotalTime <= 100)

@@ -311,6 +311,13 @@ public class GameTests
         G.Level_Complete();
         Run(1);
         Assert.Equal("1_5", PlayerPrefs.GetString("unlockedMissions"));
+
+        Start(1, 15);
+        PlayerPrefs.SetString("unlockedMissions", "2_3");
+        PlayerPrefs.SetInt("Once", 1);
+        G.Level_Complete();
+        Run(1);
+        Assert.Equal("2_3", PlayerPrefs.GetString("unlockedMissions"));
     }
 
     [Fact]
@@ -368,13 +375,22 @@ public class GameTests
         Assert.Equal(1, Time.timeScale);
         Run(0.5f);
         Assert.Equal("119 Secs", G.GameUI_Texts[3].text);
+        G.Level_GameOver("WINDOW");
+        Run(2);
+        Assert.Equal("A GUARD SAW YOU FROM WINDOW AND CALLED FOR BACKUP.", G.GO_Msg.text);
+        Assert.True(G.Lvl_Failed.activeSelf);
 
         Load();
         G.Levels[0].Timer = 12;
-        Run(0.25f);
+        Run(16);
+        Assert.True(G.Lvl_Failed.activeSelf);
         G.Continue();
         Run(0.25f);
         Assert.Equal("99 Secs", G.GameUI_Texts[3].text);
+        Run(81);
+        Assert.True(G.GameUI_Texts[3].GetComponent<Animator>().enabled);
+        Run(23);
+        Assert.True(G.Lvl_Failed.activeSelf);
     }
 
     [Fact]
