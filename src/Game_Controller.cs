@@ -164,7 +164,6 @@ public class Game_Controller : MonoBehaviour {
 
 	void Start()
 	{
-        bool a=true;
 		// The first controller to start keeps Instance; later ones do not replace it.
 		if(Instance == null)
 		{
@@ -265,7 +264,7 @@ public class Game_Controller : MonoBehaviour {
                 En.GetComponent<Enemy_Behaviour>().StartState =
                 Enemy_Behaviour.Enemy_StartState.Idle;
             }
-            else if (M == a)
+            else if (M == true)
             {
                 En.GetComponent<Enemy_Behaviour>().StartState =
                 Enemy_Behaviour.Enemy_StartState.Walk2D;
