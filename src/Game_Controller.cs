@@ -89,7 +89,7 @@ public class Game_Controller : MonoBehaviour {
 	public Material[] PrisonerFace;
 
     public int Menu_Num;
-    private int MT = 0;
+    private int ContinuePanel_Closes = 0;
 
     [System.Serializable]
     public class Level_Design
@@ -1032,9 +1032,9 @@ public class Game_Controller : MonoBehaviour {
         
         if (PlayerPrefs.GetString("remove_ads", "0") == "0")
         {
-        // MT counts panel closes. Pause ads are requested with 1, 3 and 1 on the first three
-        // closes and not after that.
-        switch (MT)
+        // Pause ads are requested with 1, 3 and 1 on the first three closes of this panel and
+        // not after that.
+        switch (ContinuePanel_Closes)
         {
             case 0:
                 IntegrationManager.Instance.OnPauseAds(1);
@@ -1047,7 +1047,7 @@ public class Game_Controller : MonoBehaviour {
                 break;
         }
         }
-        MT++;
+        ContinuePanel_Closes++;
         Continue_Panel.SetActive(false);
     }
 }
